@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class AttackSpawn : MonoBehaviour {
+
+	int x;
+	float movementSpeed = 0.01f;
+
+	public AttackSpawn() 
+	{
+	}
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		travel();
+
+		// The projectile is destroyed after 200 frames, so its lifetime depends on frame rate, not
+		// seconds.
+		if(x < 200) // Condition might change, but works for now
+		{
+			x++;
+		} else 
+		{
+			Destroy(gameObject);
+		}
+	
+	}
+
+	void travel()
+	{
+		   
+		float movementSpeed = this.movementSpeed;
+		// Step size is 0.01 times the player's current static speed, normally 7.5, giving 0.075
+		// units per frame, and zero after the player hits an inner wall.
+		this.gameObject.transform.Translate(Vector3.forward * movementSpeed * CharacterController.movementSpeed);
+
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class EnemyAttack : MonoBehaviour {
+	public float movementSpeed;
+	public GameObject Enemy;
+
+	public EnemyAttack() 
+	{
+	}
+
+	void Start () {
+		// No frame-time scaling: the shot moves 50 units every frame.
+		movementSpeed = 50f;
+	}
+	
+	void Update () {
+		travel();
+
+	}
+	
+	/// <summary>
+	/// A shot is removed when it hits the player, scenery tagged Collidable, or an outer wall.
+	/// </summary>
+	void OnTriggerEnter(Collider other) {
+		if(other.gameObject.tag == "Collidable") {
+			Destroy(gameObject);
+		}
+		
+		if(other.gameObject.tag == "Player") {
+			Destroy(gameObject);
+		}
+
+		if(other.gameObject.tag == "OuterWall") {
+			Destroy(gameObject);
+		}
+
+	}
+
+	void travel()
+	{
+
+		float movementSpeed = this.movementSpeed;
+		this.gameObject.transform.Translate(Vector3.forward * movementSpeed);
+
+	}
+}
