@@ -162,11 +162,10 @@ public static class Program {
 			}
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>()) {
 				foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly)) {
+					Type type = field.FieldType;
+					if (type != typeof(int) && type != typeof(float) && type != typeof(bool) && type != typeof(string)) continue;
 					object value = field.GetValue(script);
-					if (value is float) value = Number((float)value);
-					if (value is int || value is bool || field.FieldType == typeof(float) || field.FieldType == typeof(string)) {
-						shown += " " + script.GetType().Name + "." + field.Name + "=" + value;
-					}
+					shown += " " + script.GetType().Name + "." + field.Name + "=" + (value is float ? Number((float)value) : value);
 				}
 			}
 			Console.WriteLine(shown);

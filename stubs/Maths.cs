@@ -24,7 +24,7 @@ namespace UnityEngine {
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
 			Vector3 to = target - current;
 			float distance = (float)System.Math.Sqrt(to.x * to.x + to.y * to.y + to.z * to.z);
-			if (distance <= maxDistanceDelta || distance == 0f) return target;
+			if (distance <= maxDistanceDelta) return target;
 			return current + to * (maxDistanceDelta / distance);
 		}
 
