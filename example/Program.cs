@@ -88,12 +88,9 @@ public static class Program {
 		spawnDrop planting = explorer.AddComponent<spawnDrop>();
 		controller.morale = Make("Morale", "Untagged", 0f, 0f);
 		controller.morale.AddComponent<Text>();
-		attacks.LightAttack = Prefab("LightAttack", "LightAttack");
-		attacks.WaterAttack = Prefab("WaterAttack", "WaterAttack");
-		attacks.DeathAttack = Prefab("DeathAttack", "DeathAttack");
-		attacks.LightAttack.AddComponent<AttackSpawn>();
-		attacks.WaterAttack.AddComponent<AttackSpawn>();
-		attacks.DeathAttack.AddComponent<AttackSpawn>();
+		attacks.LightAttack = Shot("LightAttack");
+		attacks.WaterAttack = Shot("WaterAttack");
+		attacks.DeathAttack = Shot("DeathAttack");
 		controller.LightAttack = attacks.LightAttack;
 		planting.berrybush = Prefab("berrybush", "Food");
 		planting.pine_tree = Prefab("pine_tree", "Untagged");
@@ -113,6 +110,13 @@ public static class Program {
 		return Engine.Prefab(Make(name, tag, 0f, 0f));
 	}
 
+	// A shot prefab, tagged with its name
+	static GameObject Shot (string name) {
+		GameObject shot = Prefab(name, name);
+		shot.AddComponent<AttackSpawn>();
+		return shot;
+	}
+
 	// One line: "show", "touch NAME NAME", or the keys held for a frame, "Nx" repeating it N times
 	static void Play (string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -129,8 +133,11 @@ public static class Program {
 		}
 		int times = 1;
 		int first = 0;
-		if (words.Length > 0 && words[0].EndsWith("x") && int.TryParse(words[0].TrimEnd('x'), out times)) first = 1;
-		else times = 1;
+		int count;
+		if (words.Length > 0 && words[0].EndsWith("x") && int.TryParse(words[0].TrimEnd('x'), out count)) {
+			times = count;
+			first = 1;
+		}
 		List<KeyCode> held = new List<KeyCode>();
 		float mouse = 0f;
 		for (int i = first; i < words.Length; i++) {
