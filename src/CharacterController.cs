@@ -36,8 +36,9 @@ public class CharacterController : MonoBehaviour {
 		float speed = movementSpeed*Time.deltaTime; // Works with Ctrl_Components
 		if(other.gameObject.tag == "InnerWall") {
 			// This stop only lasts until the next movement call, which resets the speed to 7.5
-			// every frame.
+			// every frame, so the player is also pushed back out of the wall.
 			movementSpeed = 0;		
+			gameObject.transform.Translate(Vector3.forward * -speed);
 		}
 	}
 

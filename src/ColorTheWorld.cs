@@ -32,7 +32,8 @@ public class ColorTheWorld : MonoBehaviour {
 		transform.position = Vector3.MoveTowards(transform.position, target.position, speed);
 		
 		// Once the object reaches the target the look direction is zero, which LookRotation cannot
-		// turn into a heading.
+		// turn into a heading, so it keeps the heading it has.
+		if(transform.position == target.position) return;
 		Quaternion targetRotation = Quaternion.LookRotation(target.position - transform.position);
 		// The same speed value serves as units per second for moving and degrees per second for
 		// turning.

@@ -29,6 +29,7 @@ public class ColorTheWorld2 : MonoBehaviour {
 		float speed = this.speed*Time.deltaTime;
 		transform.position = Vector3.MoveTowards(transform.position, target.position, speed);
 		
+		if(transform.position == target.position) return; // at the target there is no heading to turn to
 		Quaternion targetRotation = Quaternion.LookRotation(target.position - transform.position);
 		// Speed is reused as degrees per second for the turn.
 		transform.rotation = Quaternion.RotateTowards(transform.rotation, targetRotation, this.speed * Time.deltaTime);

@@ -9,7 +9,7 @@ public class EnemyAttack : MonoBehaviour {
 	}
 
 	void Start () {
-		// No frame-time scaling: the shot moves 50 units every frame.
+		// Scaled by frame time in travel, so the shot moves 50 units per second.
 		movementSpeed = 50f;
 	}
 	
@@ -40,7 +40,7 @@ public class EnemyAttack : MonoBehaviour {
 	{
 
 		float movementSpeed = this.movementSpeed;
-		this.gameObject.transform.Translate(Vector3.forward * movementSpeed);
+		this.gameObject.transform.Translate(Vector3.forward * movementSpeed * Time.deltaTime);
 
 	}
 }

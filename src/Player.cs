@@ -356,12 +356,11 @@ public class Player : MonoBehaviour {
 	}
 	
 
-	//if the player's health equals 0, the game ends
+	//if the player's health drops to 0 or below, the game ends
 	void death()
 	{
-		// Exact comparison with zero; health drops in steps of 10 from 100, so it reaches zero
-		// exactly.
-		if(playerHealth == 0)
+		// Two hits within one step can take health below zero, so anything at or below zero ends it.
+		if(playerHealth <= 0)
 		{
 			Application.LoadLevel("GameoverScreen"); //level moves to screen after the user dies
 		}

@@ -19,6 +19,10 @@ namespace UnityEngine {
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static bool operator == (Vector3 a, Vector3 b) { return a.ToNumerics() == b.ToNumerics(); }
+		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
+		public override bool Equals (object other) { return other is Vector3 && this == (Vector3)other; }
+		public override int GetHashCode () { return ToNumerics().GetHashCode(); }
 
 		// Steps towards the target by at most maxDistanceDelta, never past it
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {

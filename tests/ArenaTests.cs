@@ -89,12 +89,15 @@ public class ArenaTests {
 			Vector3 from = shot.transform.position;
 			Engine.Frame();
 			Assert.Equal(1, Level.Count("EnemyAttack(Clone)"));
-			Level.Near(from + shot.transform.forward * 50f, shot.transform.position);
+			Level.Near(from + shot.transform.forward * 50f * Time.deltaTime, shot.transform.position);
 			Engine.Touch(shot, stopper);
 			Engine.Frame();
 			Assert.DoesNotContain(shot, Engine.objects);
 		}
-		while (player.playerHealth > 0) Engine.Touch(player.gameObject, enemy);
+		// Two touches in one step take the last 10 health below zero
+		while (player.playerHealth > 10) Engine.Touch(player.gameObject, enemy);
+		Engine.Touch(player.gameObject, enemy);
+		Engine.Touch(player.gameObject, enemy);
 		Engine.Frame();
 		Assert.Equal("GameoverScreen", Engine.loadedLevel);
 		Assert.Empty(Engine.objects);

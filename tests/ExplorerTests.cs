@@ -83,6 +83,8 @@ public class ExplorerTests {
 			for (int frame = 0; frame < 50; frame++) Engine.Frame(keys[i]);
 			Level.Near(moves[i] * 7.5f, explorer.position);
 		}
+		Engine.Touch(explorer.gameObject, GameObject.Find("Wall"));
+		Level.Near(new Vector3(7.5f, 0f, -0.15f), explorer.position);
 		Assert.Equal("Morale : 100", GameObject.Find("Morale").GetComponent<Text>().text);
 	}
 
@@ -125,6 +127,15 @@ public class ExplorerTests {
 		}
 		Assert.Equal("welteria_testWorld", Engine.loadedLevel);
 		Assert.Equal(3f, Level.Stage());
+		// Turned a little towards targets to their right, both keep that heading once there
+		Level.World("welteria_greyworld");
+		ColorTheWorld.lightCount = 10;
+		string[] names = { "Grass", "Water" };
+		foreach (string name in names) {
+			GameObject.Find(name + "Target").transform.position = GameObject.Find(name).transform.position + Vector3.right;
+		}
+		for (int frame = 0; frame < 60; frame++) Engine.Frame();
+		foreach (string name in names) Assert.True(GameObject.Find(name).transform.forward.x > 0.01f);
 	}
 
 	[Fact]
