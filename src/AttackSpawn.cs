@@ -5,10 +5,6 @@ public class AttackSpawn : MonoBehaviour {
 	int x;
 	float movementSpeed = 0.01f;
 
-	public AttackSpawn() 
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
 	

@@ -8,10 +8,6 @@ public class CameraRotate : MonoBehaviour {
 		public GameObject DeathAttack;
 	
 
-		public CameraRotate() 
-		{
-		}
-
 		// Use this for initialization
 		void Start () {
 		

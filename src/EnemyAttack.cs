@@ -4,10 +4,6 @@ public class EnemyAttack : MonoBehaviour {
 	public float movementSpeed;
 	public GameObject Enemy;
 
-	public EnemyAttack() 
-	{
-	}
-
 	void Start () {
 		// Scaled by frame time in travel, so the shot moves 50 units per second.
 		movementSpeed = 50f;

@@ -7,10 +7,6 @@ public class GUIPointer : MonoBehaviour {
 	public Transform spot2; // GUI spot for grass
 	public Transform spot3; // GUI spot for lava
 
-	public GUIPointer() 
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
 		weaponSelect = 1;

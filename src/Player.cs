@@ -40,10 +40,6 @@ public class Player : MonoBehaviour {
 	public TextMesh lightningtotal;// lightning swords score
 	public TextMesh healthtotal; // player's health
 
-	public Player() 
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 		// Enemies spawn before health and stage are set, all within the same Start call.

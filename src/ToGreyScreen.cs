@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ToGreyScreen : MonoBehaviour {
 
-	public ToGreyScreen() 
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
 	

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ToNextScreen : MonoBehaviour {
 
-	public ToNextScreen() 
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
 	

@@ -4,10 +4,6 @@ public class hungerbar : MonoBehaviour {
 
 	public CutieAI h;
 
-	public hungerbar() 
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 		h = GameObject.Find("Cutie").GetComponent<CutieAI>();

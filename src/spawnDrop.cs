@@ -8,10 +8,6 @@ public class spawnDrop : MonoBehaviour {
 
 
 
-	public spawnDrop() 
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
 	

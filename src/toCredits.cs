@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class toCredits : MonoBehaviour {
 
-	public toCredits() 
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
 	

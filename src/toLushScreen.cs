@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class toLushScreen : MonoBehaviour {
 
-	public toLushScreen() 
-	{
-	}
-	
 	// Use this for initialization
 	void Start () {
 	
