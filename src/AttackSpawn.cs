@@ -30,7 +30,6 @@ public class AttackSpawn : MonoBehaviour {
 	void travel()
 	{
 		   
-		float movementSpeed = this.movementSpeed;
 		// Step size is 0.01 times the player's current static speed, normally 7.5, giving 0.075
 		// units per frame, and zero after the player hits an inner wall.
 		this.gameObject.transform.Translate(Vector3.forward * movementSpeed * CharacterController.movementSpeed);

@@ -35,7 +35,6 @@ public class EnemyAttack : MonoBehaviour {
 	void travel()
 	{
 
-		float movementSpeed = this.movementSpeed;
 		this.gameObject.transform.Translate(Vector3.forward * movementSpeed * Time.deltaTime);
 
 	}

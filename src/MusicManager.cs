@@ -23,7 +23,7 @@ public class MusicManager : MonoBehaviour {
 	public void SetStage(Stage newStage) {
 		this.stage = newStage;
 		// The enum order gives the FMOD Stage values Intro 0, Light 1, Land 2, Creation 3.
-		this.stageParameter.setValue((float)(int)newStage);
+		this.stageParameter.setValue((float)newStage);
 	}
 
 	void Update () {

@@ -11,7 +11,6 @@ public class hungerbar : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float hunger = h.hunger;
 		// Shrinks in step with the creature's per-frame hunger decay, so the bar stays in sync
 		// only while both run every frame.
 		transform.localScale -= new Vector3(0.0001f, 0f, 0f); // shrinks the bar as the cutie gets hungry
