@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AttackSpawn : MonoBehaviour {
 
-	int x;
+	int framesAlive;
 	float movementSpeed = 0.01f;
 
 	// Use this for initialization
@@ -17,9 +17,9 @@ public class AttackSpawn : MonoBehaviour {
 
 		// The projectile is destroyed after 200 frames, so its lifetime depends on frame rate, not
 		// seconds.
-		if(x < 200) // Condition might change, but works for now
+		if(framesAlive < 200) // Condition might change, but works for now
 		{
-			x++;
+			framesAlive++;
 		} else 
 		{
 			Destroy(gameObject);
